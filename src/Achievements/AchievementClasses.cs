@@ -36,8 +36,7 @@ namespace Achievements
         public static List<Achievement> items = new List<Achievement>();
 
         /// <summary>
-        /// Returns this so checks can be chained. Each call adds the achievement to items again, so
-        /// a goal with three checks appears three times.
+        /// Returns this so checks can be chained. The first call adds the achievement to items.
         /// </summary>
         public Achievement AddPropertyCheck(Property prop, int completeValue, PropertyActivationValue activation)
         {
@@ -46,7 +45,10 @@ namespace Achievements
 
             propChecks.Add(newCheck);
 
-            items.Add(this);
+            if (!items.Contains(this))
+            {
+                items.Add(this);
+            }
 
             return this;
         }
@@ -71,8 +73,7 @@ namespace Achievements
         }
 
         /// <summary>
-        /// Returns the first match in insertion order; duplicate entries in items return the same
-        /// instance.
+        /// Returns the first match in insertion order.
         /// </summary>
         public static bool TryToGetAchivementWithID_IOS(string iosID, out Achievement theAchievement)
         {
