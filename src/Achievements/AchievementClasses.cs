@@ -41,7 +41,7 @@ namespace Achievements
         public Achievement AddPropertyCheck(Property prop, int completeValue, PropertyActivationValue activation)
         {
 
-            PropertyCheck newCheck = new PropertyCheck(prop, (float)completeValue, activation);
+            PropertyCheck newCheck = new PropertyCheck(prop, completeValue, activation);
 
             propChecks.Add(newCheck);
 
