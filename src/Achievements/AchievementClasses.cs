@@ -26,7 +26,7 @@ namespace Achievements
             id_android = androidID;
 
             isUnlocked = false;
-            propChecks = new List<Achievements.PropertyCheck>();
+            propChecks = new List<PropertyCheck>();
         }
 
         /// <summary>
